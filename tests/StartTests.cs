@@ -4,9 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// Windows Forms は 1 つのスレッドで動かす
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace USBRecovery.Tests
 {
     public class StartTests

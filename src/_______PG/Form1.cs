@@ -29,7 +29,21 @@ namespace USBRecovery
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            startUC1.NextGo();
+            if (startUC1.NextGo())
+            {
+                timer1.Start();
+            }
+        }
+
+        // ダウンロードの終了を監視する
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            if (ZipDownload.isComplete || ZipDownload.isDownloadErr)
+            {
+                timer1.Stop();
+                //最初のページなので戻るボタンは無効のまま
+                btnNext_Enabled = true;
+            }
         }
     }
 }

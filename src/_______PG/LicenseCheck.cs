@@ -50,7 +50,7 @@ namespace USBRecovery
             //ダウンロードファイルの置き場所
             downFolder = GetKnownFolder();
             int index = remoteUri.LastIndexOf('/') + 1;
-            downFileName = downFolder + @"\" + remoteUri.Substring(index);
+            downFileName = System.IO.Path.Combine(downFolder, remoteUri.Substring(index));
 
             Uri uri = new Uri(remoteUri);
             wc = new WebClient();
