@@ -17,6 +17,7 @@ namespace USBRecovery.Tests
         readonly string oldHome = Environment.GetEnvironmentVariable("HOME");
         readonly HttpListener listener = new HttpListener();
         readonly string baseUrl;
+        readonly string zipUrl;
         int requestCount;
         int messageCount;
 
@@ -29,6 +30,7 @@ namespace USBRecovery.Tests
             tcp.Start();
             baseUrl = "http://127.0.0.1:" + ((IPEndPoint)tcp.LocalEndpoint).Port + "/";
             tcp.Stop();
+            zipUrl = baseUrl + "product/bes8_pkg_inst.zip";
             listener.Prefixes.Add(baseUrl);
             listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
@@ -62,12 +64,12 @@ namespace USBRecovery.Tests
         }
 
         // 作成モードで CSV・スキップ数・URL を入れて「次へ」を押し、ダウンロードの終わりを待つ
-        Form1 ClickNext(string csv, int skip, string fileName)
+        Form1 ClickNext(string csv, int skip, string url)
         {
             var frm1 = Show(true, false);
             Find<TextBox>(frm1, "txtCsv").Text = csv;
             Find<NumericUpDown>(frm1, "numSkip").Value = skip;
-            Find<TextBox>(frm1, "txtURL").Text = baseUrl + "product/" + fileName;
+            Find<TextBox>(frm1, "txtURL").Text = url;
             Find<CheckBox>(frm1, "checkBox1").Checked = true;
             var btnNext = Find<Button>(frm1, "btnNext");
 
@@ -111,13 +113,13 @@ namespace USBRecovery.Tests
         public void Next_ReadsCsvAndDownloadsZipIntoDownloads()
         {
             string csv = CsvWithThreeLicenses();
-            using (var frm1 = ClickNext(csv, 1, "bes8_pkg_inst.zip"))
+            using (var frm1 = ClickNext(csv, 1, zipUrl))
             {
                 Assert.Equal(0, messageCount);
                 Assert.Equal(csv, frm1.CsvFileName);
                 Assert.Equal(new[] { "L-001", "L-002", "L-003" }, frm1.lstLicenseNo);
                 Assert.Equal(1, frm1.createCount);
-                Assert.Equal(baseUrl + "product/bes8_pkg_inst.zip", frm1.ZipFileName);
+                Assert.Equal(zipUrl, frm1.ZipFileName);
                 Assert.Equal(zipBytes, File.ReadAllBytes(Path.Combine(home, "Downloads", "bes8_pkg_inst.zip")));
                 Assert.True(ZipDownload.isComplete);
                 Assert.True(Find<Button>(frm1, "btnNext").Enabled);
@@ -128,7 +130,7 @@ namespace USBRecovery.Tests
         [Fact]
         public void Next_StopsWhenSkipCountReachesRowCount()
         {
-            using (var frm1 = ClickNext(CsvWithThreeLicenses(), 3, "bes8_pkg_inst.zip"))
+            using (var frm1 = ClickNext(CsvWithThreeLicenses(), 3, zipUrl))
             {
                 Assert.Equal(1, messageCount);
                 Assert.Equal(0, requestCount);
@@ -139,7 +141,7 @@ namespace USBRecovery.Tests
         [Fact]
         public void Next_WithoutCsvDownloadsWithoutLicenses()
         {
-            using (var frm1 = ClickNext(Path.Combine(home, "none.csv"), 1, "bes8_pkg_inst.zip"))
+            using (var frm1 = ClickNext(Path.Combine(home, "none.csv"), 1, zipUrl))
             {
                 Assert.Equal(1, messageCount);
                 Assert.Equal("", frm1.CsvFileName);
@@ -150,10 +152,13 @@ namespace USBRecovery.Tests
             }
         }
 
-        [Fact]
-        public void Next_ReportsFailedDownloadAndEnablesNextAgain()
+        // サーバーに無いファイルと、URL でない文字列
+        [Theory]
+        [InlineData("{0}product/missing.zip")]
+        [InlineData("bes8_pkg_inst.zip")]
+        public void Next_ReportsFailedDownloadAndEnablesNextAgain(string url)
         {
-            using (var frm1 = ClickNext("", 0, "missing.zip"))
+            using (var frm1 = ClickNext("", 0, string.Format(url, baseUrl)))
             {
                 Assert.Equal(2, messageCount);
                 Assert.True(ZipDownload.isDownloadErr);

@@ -50,9 +50,16 @@ namespace USBRecovery
             //ダウンロードファイルの置き場所
             downFolder = GetKnownFolder();
             int index = remoteUri.LastIndexOf('/') + 1;
-            downFileName = System.IO.Path.Combine(downFolder, remoteUri.Substring(index));
+            downFileName = downFolder + System.IO.Path.DirectorySeparatorChar + remoteUri.Substring(index);
 
-            Uri uri = new Uri(remoteUri);
+            Uri uri;
+            if (false == Uri.TryCreate(remoteUri, UriKind.Absolute, out uri))
+            {
+                //URLでないときはダウンロード失敗とする
+                isDownloadErr = true;
+                MessageBox.Show("ダウンロードに失敗しました。");
+                return;
+            }
             wc = new WebClient();
 
             wc.DownloadFileAsync(uri, downFileName);
